@@ -52,6 +52,7 @@ public class Player : MonoBehaviour
         picture3 = Resources.Load("Prefabs/BigPicture3") as GameObject;
         picture4 = Resources.Load("Prefabs/BigPicture4") as GameObject;
         rigidbody2DComponent = GetComponent<Rigidbody2D>();
+        SafeZoneDestroy.score = 0; // a new game starts with no pictures scored
     }
 
     // Update is called once per frame
@@ -66,8 +67,7 @@ public class Player : MonoBehaviour
         {
             GameOver();
         }
-        // Score is static and never reset here, so it carries over when the game scene is
-        // reloaded.
+        // Score is static; Awake resets it, so a reloaded game scene starts from 0.
         if (SafeZoneDestroy.score >= 4)
         {
             Win();

@@ -106,6 +106,7 @@ public class PowerBehavior : MonoBehaviour
         {
             overlaped = true;
             transform.position = mousePos;
+            rigidbody2DComponent.velocity = Vector2.zero; // stops at the cursor instead of drifting past it
         }
         else
         {

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SafeZoneDestroy : MonoBehaviour
 {
     /// <summary>
-    /// Static, so it outlives scene loads until the application restarts.
+    /// Static, so the player reads it without a reference; the player resets it when a game starts.
     /// </summary>
     public static int score = 0;
     private void OnTriggerEnter2D(Collider2D collision)

@@ -77,5 +77,9 @@ public class PictureTests : SceneTest
             Assert.Equal(i + 1, SafeZoneDestroy.score);
         }
         Assert.Equal("Win", Engine.scene);
+        Run("press Q");
+        Run("press W");
+        Run("wait 1");
+        Assert.Equal("SampleScene", Engine.scene);
     }
 }
