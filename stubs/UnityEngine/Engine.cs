@@ -48,12 +48,13 @@ namespace UnityEngine
             return Objects().SelectMany(o => o.components.OfType<T>()).ToList();
         }
 
-        // Every object of the scene goes; all of the named scene's objects are made, then their Awake runs.
+        // Every object of the scene goes and the invoke clock restarts; all of the named scene's objects are made, then their Awake runs.
         public static void Load(string name)
         {
             roots.Clear();
             invokes.Clear();
             touching.Clear();
+            time = 0;
             scene = name;
             pending = null;
             scenes[name]();
