@@ -34,8 +34,6 @@ public class PowerBehavior : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector2 mousePos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
-
         int n = activatedColors.Count;
 
         if (Input.GetMouseButtonDown(0))
@@ -96,7 +94,7 @@ public class PowerBehavior : MonoBehaviour
     void FixedUpdate()
     {
        
-       Vector2 mousePos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+       Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
        Vector2 direction = new Vector2(mousePos.x - transform.position.x, mousePos.y - transform.position.y);
      
