@@ -43,7 +43,7 @@ public class PictureSpawn : MonoBehaviour
             // fails.
             int ran = Random.Range(0, instantiateAreaCenter.Count);
 
-            Instantiate(npc[i], instantiateAreaCenter[ran], Quaternion.Euler(0, 0, 0));
+            Instantiate(npc[i], instantiateAreaCenter[ran], Quaternion.identity);
             instantiateAreaCenter.RemoveAt(ran);
         } 
 
