@@ -221,7 +221,7 @@ public class Player : MonoBehaviour
     void FLip()
     {
         facingRight = !facingRight;
-        Vector3 Scaler = body.transform.localScale; ;
+        Vector3 Scaler = body.transform.localScale;
         // Negating x scale mirrors the body without touching the player's own transform or
         // collider.
         Scaler.x *= -1;
