@@ -15,7 +15,6 @@ public abstract class SceneTest
         Player.showingPicture = false;
         Player.horizontalInput = Player.verticalInput = 0;
         Player.playerPosition = Player.picturePosition = new Vector3();
-        SafeZoneDestroy.score = 0;
         EnemySpawn.spawnisActive = false;
         EnemySpawn2.spawnIsActive = false;
         UnityEngine.Random.InitState(1);
